@@ -83,9 +83,41 @@ public static class CombatManager
     }
 
 
+    /// <summary>
+    /// One step of the computer's turn: the selected unit, else the first living unit whose turn
+    /// is not done, attacks an enemy it can reach, as a player's click would, or ends its turn.
+    /// </summary>
     public static void AIEmperorTurn()
     {
+        if (selectedUnit == null)
+        {
+            Unit nextUnit = GetUnitListWhoseTurnItCurrentlyIs().Find(unit => unit.currentHealth > 0 && !unit.combatTurnDone);
+            // The last unit died before it could act, so the turn is handed on.
+            if (nextUnit == null)
+            {
+                GameManager.SetGameState(GameState.StartNextEmperorCombatTurn);
+                return;
+            }
+            SelectUnit(nextUnit);
+        }
 
+        if (selectedUnit.currentAttacksPerTurn > 0)
+        {
+            foreach (List<Unit> units in unitList)
+            {
+                foreach (Unit target in units)
+                {
+                    if (target.owner != selectedUnit.owner && target.currentHealth > 0
+                        && (target.currentTile.TileIsAdjacentToSelectedUnit() || (target.currentTile.TileIsInsideAttackRangeOfSelectedUnit() && selectedUnit.currentAmmo > 0)))
+                    {
+                        target.unitMono.ClickedOnUnit();
+                        return;
+                    }
+                }
+            }
+        }
+
+        selectedUnit.unitMono.CombatTurnOver();
     }
 
     public static void SelectUnit(Unit unit)

@@ -33,6 +33,8 @@ public class ControllerControls : MonoBehaviour
         controls.Camera.Zoom.performed += action => CheckZoom(action.ReadValue<float>());
         controls.Camera.ZoomIn.performed += action => CameraMovement.ZoomIn();
         controls.Camera.ZoomOut.performed += action => CameraMovement.ZoomOut();
+        controls.Camera.Drag.performed += action => CameraMovement.Clicked();
+        controls.Camera.Drag.canceled += action => CameraMovement.StoppedClicking();
 
 
         controls.Input.Enable();
@@ -143,8 +145,8 @@ public class ControllerControls : MonoBehaviour
 
     private void ZoomToTile()
     {
-        // Assigning a Vector2 sets z to 0, which takes the camera off its usual -10.
-        Camera.main.transform.position = currentLocation;
+        // Keeps z at -10, so the sprites stay in front of the camera.
+        Camera.main.transform.position = new Vector3(currentLocation.x, currentLocation.y, -10);
     }
 
 }

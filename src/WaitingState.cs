@@ -1,8 +1,9 @@
 /// <summary>
-/// A turn holds exactly one of these two states; there is no idle third value.
+/// A turn holds one of the first two states; NotWaiting is the state before a battle runs.
 /// </summary>
 public enum WaitingState
     {
         WaitingOnAction,
-        DoneWithAction
+        DoneWithAction,
+        NotWaiting
     }
