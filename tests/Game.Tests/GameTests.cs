@@ -45,6 +45,18 @@ public class GameTests
         return Tile(x, y).unitOnTile.unit;
     }
 
+    // Every unit of the player's but the knight at (5, 0) is done; the knight ends its turn by hand.
+    private void EndThePlayersTurn()
+    {
+        foreach (Unit unit in CombatManager.unitList[0].Skip(1))
+        {
+            unit.combatTurnDone = true;
+        }
+
+        Click(5, 0);
+        Type("EndTurn");
+    }
+
     private static Vector3 CameraPosition => Camera.main.transform.position;
 
     // Job 1
@@ -187,13 +199,7 @@ public class GameTests
         Type("StartGame");
         Unit wizard = UnitAt(9, 1);
         Unit dummy = UnitAt(9, 7);
-        foreach (Unit unit in CombatManager.unitList[0].Skip(1))
-        {
-            unit.combatTurnDone = true;
-        }
-
-        Click(5, 0);
-        Type("EndTurn");
+        EndThePlayersTurn();
 
         Assert.Equal(2, wizard.currentAmmo);
         Assert.True(dummy.combatTurnDone);
@@ -219,10 +225,12 @@ public class GameTests
         Type("MoveUp", "ZoomToTile");
         Assert.Equal(new Vector3(7, 6, -10), CameraPosition);
 
+        // A quarter of the screen to the left moves the camera right.
+        float dragged = 7 + 0.25f * CameraMovement.moveSpeed * Camera.main.orthographicSize;
         Type("mouse 320 180", "Drag", "mouse 160 180", "wait 1");
-        Assert.Equal(7 + 0.25f * CameraMovement.moveSpeed * Camera.main.orthographicSize, CameraPosition.x, 3);
+        Assert.Equal(dragged, CameraPosition.x, 3);
         Type("release Drag", "mouse 0 0");
-        Assert.Equal(7 + 0.25f * CameraMovement.moveSpeed * Camera.main.orthographicSize, CameraPosition.x, 3);
+        Assert.Equal(dragged, CameraPosition.x, 3);
     }
 
     [Fact]
@@ -284,13 +292,7 @@ public class GameTests
     {
         Type("StartGame");
         CombatManager.unitList[1].Clear();
-        foreach (Unit unit in CombatManager.unitList[0].Skip(1))
-        {
-            unit.combatTurnDone = true;
-        }
-
-        Click(5, 0);
-        Type("EndTurn");
+        EndThePlayersTurn();
 
         Assert.Equal(3, CombatManager.turnCounter);
         Assert.Equal(0, CombatManager.turnOrderCounter);
