@@ -139,7 +139,7 @@ public static class CombatManager
     public static void RemoveUnitFromCombat(Unit unitToRemove)
     {
         // Ends up as the index of the list whose owner matches the unit's owner.
-        int emperorEntryInListShitToArrayNumberShit = 0;
+        int ownerListIndex = 0;
         for (int i = 0; i < unitList.Length; i++)
         {
             List<Unit> entryList = unitList[i];
@@ -151,9 +151,9 @@ public static class CombatManager
                     break;
                 }
             }
-            emperorEntryInListShitToArrayNumberShit++;
+            ownerListIndex++;
         }
-        unitList[emperorEntryInListShitToArrayNumberShit].Remove(unitToRemove);
+        unitList[ownerListIndex].Remove(unitToRemove);
     }
 
 
