@@ -138,12 +138,11 @@ public class UnitMono : MonoBehaviour
 
 
         Color color = unit.owner.emperorColor;
-        // The name "border" holds the Fill renderer and "fill" holds Border. It gets the
-        // translucent owner colour.
-        SpriteRenderer border = gameObject.transform.Find("UnitOwnerIndicator").Find("Fill").GetComponent<SpriteRenderer>();
-        border.color = new Color(color.r, color.g, color.b, 0.3f);
-        SpriteRenderer fill = gameObject.transform.Find("UnitOwnerIndicator").Find("Fill").Find("Border").GetComponent<SpriteRenderer>();
-        fill.color = color;
+        // The fill gets the translucent owner colour and the border the full one.
+        SpriteRenderer fill = gameObject.transform.Find("UnitOwnerIndicator").Find("Fill").GetComponent<SpriteRenderer>();
+        fill.color = new Color(color.r, color.g, color.b, 0.3f);
+        SpriteRenderer border = gameObject.transform.Find("UnitOwnerIndicator").Find("Fill").Find("Border").GetComponent<SpriteRenderer>();
+        border.color = color;
 
         // Resets the current stats again, so a unit spawned after taking damage starts full.
         unit.currentAmmo = unit.maxAmmo;
@@ -281,7 +280,7 @@ public class UnitMono : MonoBehaviour
     {
         // Moves the bar left in proportion to missing health. Full health gives 0, and 1 of 3
         // gives (1/3-1)*0.76 ≈ -0.51.
-        float mod = ((float)unit.currentHealth / (float)unit.maxHealth - 1f) * 0.76f;
+        float mod = ((float)unit.currentHealth / unit.maxHealth - 1f) * 0.76f;
         healthBar.position = new Vector3(mod + this.gameObject.transform.position.x, healthBar.position.y, healthBar.position.z);
     }
 
