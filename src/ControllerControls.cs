@@ -7,14 +7,14 @@ public class ControllerControls : MonoBehaviour
 
     private float cameraMoveSpeed = 0.008f;
 
-    private Vector2 currentLocation = new Vector2(0, 0);
-    private Vector2 cameraMovement = new Vector2(0, 0);
+    private Vector2 currentLocation = Vector2.zero;
+    private Vector2 cameraMovement = Vector2.zero;
 
     private void Awake()
     {
         controls = new ControllerInput();
 
-        controls.Input.StartGame.performed += actionabc => StartGame();
+        controls.Input.StartGame.performed += action => StartGame();
 
         controls.Input.TriggerAction.performed += action => TriggerAction();
 
